@@ -1,0 +1,145 @@
+using GooglePlayGames;
+using UnityEngine;
+/// <summary>
+/// Unlocks headshot achievements, posts best level and total kills to two leaderboards, and draws
+/// the achievement and leaderboard buttons on the main menu.
+/// </summary>
+public class LeaderboardAchievement : MonoBehaviour
+{
+	public string headshots1AID;
+
+	public string headshots5AID;
+
+	public string headshots10AID;
+
+	public string headshots20AID;
+
+	public string headshots50AID;
+
+	public string maxlevelClear_LID;
+
+	public string maxKillsLID;
+
+	[HideInInspector]
+	public bool mainScreen;
+
+	public GUISkin leaderguiSkin;
+
+	private void Start()
+	{
+		PlayGamesPlatform.Activate();
+		mainScreen = true;
+		// Authentication is tried only on the first launch ever; later sign-ins happen only when
+		// the player taps one of the buttons.
+		bool flag = PlayerPrefs.GetInt("OnceOnly") == 0;
+		if (flag)
+		{
+			Social.localUser.Authenticate(delegate(bool success)
+			{
+			});
+			PlayerPrefs.SetInt("OnceOnly", 1);
+		}
+		// Arms a single score post per scene load; OnGUI clears it once the scores are sent.
+		PlayerPrefs.SetInt("PostScore", 1);
+	}
+
+	private void OnGUI()
+	{
+		GUI.depth = -2;
+		bool authenticated = Social.localUser.authenticated;
+		if (authenticated)
+		{
+			// Each tier is reported once: the "done" string in PlayerPrefs blocks repeat reports,
+			// even if the report callback failed.
+			bool flag = PlayerPrefs.GetInt("HeadShots") >= 5 && PlayerPrefs.GetString("headshot5") == string.Empty;
+			if (flag)
+			{
+				Social.ReportProgress(this.headshots5AID, 100.0, delegate(bool success)
+				{
+				});
+				PlayerPrefs.SetString("headshot5", "done");
+			}
+			bool flag2 = PlayerPrefs.GetInt("HeadShots") >= 10 && PlayerPrefs.GetString("headshot10") == string.Empty;
+			if (flag2)
+			{
+				Social.ReportProgress(this.headshots10AID, 100.0, delegate(bool success)
+				{
+				});
+				PlayerPrefs.SetString("headshot10", "done");
+			}
+			bool flag3 = PlayerPrefs.GetInt("HeadShots") >= 20 && PlayerPrefs.GetString("headshot20") == string.Empty;
+			if (flag3)
+			{
+				Social.ReportProgress(this.headshots20AID, 100.0, delegate(bool success)
+				{
+				});
+				PlayerPrefs.SetString("headshot20", "done");
+			}
+			bool flag4 = PlayerPrefs.GetInt("HeadShots") >= 50 && PlayerPrefs.GetString("headshot50") == string.Empty;
+			if (flag4)
+			{
+				Social.ReportProgress(this.headshots50AID, 100.0, delegate(bool success)
+				{
+				});
+				PlayerPrefs.SetString("headshot50", "done");
+			}
+		}
+		// The button is drawn before the authentication check, so an unauthenticated tap starts
+		// sign-in instead of opening the screen.
+		bool flag5 = this.mainScreen && GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.05f, (float)Screen.width * 0.05f, (float)Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[1]);
+		if (flag5)
+		{
+			print("acheivement");
+			bool flag6 = GoogleAnalyticsV3.instance != null;
+			if (flag6)
+			{
+				GoogleAnalyticsV3.instance.LogEvent("Army Secret Sniper Mission", "Main Menu", "Acheivement", 1L);
+			}
+			bool flag7 = !Social.localUser.authenticated;
+			if (flag7)
+			{
+				Social.localUser.Authenticate(delegate(bool success)
+				{
+				});
+			}
+			else
+			{
+				Social.ShowAchievementsUI();
+			}
+		}
+		// Scores wait until the user is authenticated, so a sign-in later in the same session
+		// still posts them once.
+		bool flag8 = PlayerPrefs.GetInt("PostScore") == 1 && Social.localUser.authenticated;
+		if (flag8)
+		{
+			PlayerPrefs.SetInt("PostScore", 0);
+			Social.ReportScore(PlayerPrefs.GetInt("Max_LevelClear"), this.maxlevelClear_LID, delegate(bool success)
+			{
+			});
+			Social.ReportScore(PlayerPrefs.GetInt("TotalKills"), this.maxKillsLID, delegate(bool success)
+			{
+			});
+		}
+		bool flag9 = this.mainScreen && GUI.Button(new Rect((float)Screen.width * 0.1725f, (float)Screen.height * 0.05f, (float)Screen.width * 0.05f, (float)Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[2]);
+		if (flag9)
+		{
+			print("leaderboard");
+			bool flag10 = GoogleAnalyticsV3.instance != null;
+			if (flag10)
+			{
+				GoogleAnalyticsV3.instance.LogEvent("Army Secret Sniper Mission", "Main Menu", "LeaderBoard", 1L);
+			}
+			bool flag11 = !Social.localUser.authenticated;
+			if (flag11)
+			{
+				Social.localUser.Authenticate(delegate(bool success)
+				{
+				});
+			}
+			else
+			{
+				Social.ShowLeaderboardUI();
+			}
+		}
+	}
+}

@@ -1,0 +1,280 @@
+using UnityEngine;
+/// <summary>
+/// Level 3 adds an 80 s limit on top of the level 2 rules, with a running clock drawn on screen.
+/// </summary>
+public class Level_3_Conditions : MonoBehaviour
+{
+	private GameObject[] enemy;
+
+	public Texture2D deadTex;
+
+	public Texture2D gameOverTex;
+
+	public AudioClip deadFX;
+
+	public AudioClip gameWinFX;
+
+	public AudioClip fireWorkFX;
+
+	public AudioClip sparksFX;
+
+	public GUISkin gamePlaySkin;
+
+	public GameObject winningSparks;
+
+	public GameObject winningFireworks;
+
+	public Transform[] sparkPoints;
+
+	public Transform[] fireworkPoints;
+
+	private Color transparentColor;
+
+	private Color normalColor;
+
+	private GameObject player;
+
+	private GameObject sparkClone;
+
+	private GameObject fireClone;
+
+	private float deadTexSize;
+
+	private float startTime;
+
+	private float levelTime;
+
+	private bool check;
+
+	private bool gameOver;
+
+	private bool enemiesElim;
+
+	private bool levelClear;
+
+	private int[] index;
+
+	private bool deadTexDisplay;
+
+	private bool gameOverTexDisplay;
+
+	private void Start()
+	{
+		transparentColor = new Color(1f, 1f, 1f, 0.7f);
+		normalColor = new Color(1f, 1f, 1f, 1f);
+		check = true;
+		gameOver = false;
+		enemiesElim = false;
+		levelClear = false;
+		deadTexDisplay = false;
+		gameOverTexDisplay = false;
+		deadTexSize = 0f;
+		startTime = Time.time;
+		// Always 0 at this point; Update recalculates it every frame from startTime.
+		levelTime = Time.time - startTime;
+		index = new int[enemy.Length];
+		for (int i = 0; i < index.Length; i++)
+		{
+			index[i] = -1;
+		}
+	}
+
+	private void Awake()
+	{
+		enemy = GameObject.FindGameObjectsWithTag("Enemy");
+		player = GameObject.Find("Player");
+	}
+
+	private void Update()
+	{
+		levelTime = Time.time - startTime;
+		// The time limit is checked before the other rules, so on the same frame it wins over a
+		// clear or a death.
+		bool flag = levelTime >= 80f && !gameOver;
+		if (flag)
+		{
+			GameOverDisplay();
+		}
+		bool flag2 = deadTexDisplay || gameOverTexDisplay;
+		if (flag2)
+		{
+			deadTexSize = Mathf.Lerp(deadTexSize, 0.2f, 0.005f);
+		}
+		bool flag3 = !enemiesElim;
+		if (flag3)
+		{
+			CheckEnemy();
+		}
+		bool flag4 = player.GetComponent<PlayerManager>().m24_Gun_Empty && player.GetComponent<PlayerManager>().m24_Semi_Empty && !gameOver;
+		if (flag4)
+		{
+			GameOverWithDelay();
+		}
+		bool flag5 = player.GetComponent<PlayerManager>().playerHealth == 0 && !gameOver;
+		if (flag5)
+		{
+			Dead();
+		}
+	}
+
+	private void GameOverDisplay()
+	{
+		gameOver = true;
+		deadTexSize = 0f;
+		player.GetComponent<FPSInputController>().blockInput = true;
+		player.audio.volume = 0f;
+		audio.PlayOneShot(deadFX);
+		Time.timeScale = 0.5f;
+		Time.fixedDeltaTime = Time.timeScale * 0.02f;
+		gameOverTexDisplay = true;
+		Invoke("GameOver", 2f);
+	}
+
+	private void Dead()
+	{
+		gameOver = true;
+		deadTexSize = 0f;
+		player.GetComponent<FPSInputController>().blockInput = true;
+		player.audio.volume = 0f;
+		audio.PlayOneShot(deadFX);
+		Time.timeScale = 0.5f;
+		Time.fixedDeltaTime = Time.timeScale * 0.02f;
+		deadTexDisplay = true;
+		Invoke("GameOver", 2f);
+	}
+
+	private void GameOverWithDelay()
+	{
+		gameOver = true;
+		Invoke("FinalCheck", 6f);
+	}
+
+	private void FinalCheck()
+	{
+		bool flag = !enemiesElim;
+		if (flag)
+		{
+			GameOverDisplay();
+		}
+		else
+		{
+			base.gameObject.GetComponent<GameManager>().LevelClear();
+		}
+	}
+
+	private void GameOver()
+	{
+		deadTexDisplay = false;
+		gameOverTexDisplay = false;
+		base.gameObject.GetComponent<GameManager>().GameOver();
+	}
+
+	private void LevelClear()
+	{
+		bool flag = !gameOver;
+		if (flag)
+		{
+			base.gameObject.GetComponent<GameManager>().LevelClear();
+			gameOver = true;
+		}
+	}
+
+	private void LevelClearDirect()
+	{
+		base.gameObject.GetComponent<GameManager>().LevelClear();
+	}
+
+	private void CheckEnemy()
+	{
+		int num = 0;
+		for (int i = 0; i < enemy.Length; i++)
+		{
+			bool flag = enemy[i] && enemy[i].GetComponentInChildren<MarineTroopHitDownToRun>().enabled && check;
+			if (flag)
+			{
+				int num2 = 0;
+				for (int j = 0; j < enemy.Length; j++)
+				{
+					bool flag2 = i != j;
+					if (flag2)
+					{
+						bool flag3 = enemy[j] && !enemy[j].GetComponent<EnemyManager>().dead;
+						if (flag3)
+						{
+							index[num2] = j;
+							// Same fan-out as level 2: enemy j starts running 5 + 3j seconds after
+							// the first hit.
+							Invoke("ActivateEnemy", 5f + (float)j * 3f);
+							num2++;
+						}
+					}
+				}
+				check = false;
+			}
+			// Unlike level 2, enemies flagged dead but not yet destroyed are excluded, so the
+			// clear can happen sooner.
+			bool flag4 = enemy[i] && !enemy[i].GetComponent<EnemyManager>().dead;
+			if (flag4)
+			{
+				num++;
+			}
+		}
+		// Clears when five or fewer living enemies remain.
+		bool flag5 = num <= 5;
+		if (flag5)
+		{
+			enemiesElim = true;
+			LevelClear();
+		}
+	}
+
+	private void ActivateEnemy()
+	{
+		int i = 0;
+		int num = 0;
+		for (i = 0; i < index.Length; i++)
+		{
+			bool flag = index[i] != -1;
+			if (flag)
+			{
+				num = index[i];
+				break;
+			}
+		}
+		bool flag2 = enemy[num] && !enemy[num].GetComponent<EnemyManager>().dead;
+		if (flag2)
+		{
+			enemy[num].GetComponentInChildren<PatrolBehavior>().enabled = false;
+			enemy[num].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
+		}
+		index[i] = -1;
+	}
+
+	private void OnGUI()
+	{
+		// The clock stays visible through 80 s; levelClear is never set here, so only the time
+		// limit hides it.
+		bool flag = levelTime <= 80f && !levelClear;
+		if (flag)
+		{
+			GUI.color = transparentColor;
+			// Shows whole seconds elapsed, e.g. 79.6 shows as 79.
+			GUI.Label(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.008f, (float)Screen.width * 0.1f, (float)Screen.height * 0.1f), string.Empty + Mathf.FloorToInt(levelTime));
+		}
+		bool flag2 = deadTexDisplay && deadTex != null;
+		if (flag2)
+		{
+			GUI.color = transparentColor;
+			GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), deadTex);
+		}
+		else
+		{
+			bool flag3 = gameOverTexDisplay && gameOverTex != null;
+			if (flag3)
+			{
+				GUI.color = transparentColor;
+				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), gameOverTex);
+			}
+		}
+	}
+}
