@@ -237,7 +237,7 @@ public class GameManager : MonoBehaviour {
 								PlayerPrefs.SetFloat ("Level3SteadyAimTime", nextSteadyTime + player.GetComponent<FPSInputController> ().steadyAimTime);
 						}
 				}
-		if (Application.loadedLevel == 4) {
+		else if (Application.loadedLevel == 4) {
 						if (PlayerPrefs.GetString ("Music") != "OFF")
 								GetComponent<AudioSource>().PlayOneShot(levelClearFX);
 
@@ -256,14 +256,14 @@ public class GameManager : MonoBehaviour {
 								GetComponent<AudioSource>().PlayOneShot(levelClearFX);
 
 						PlayerPrefs.SetInt ("UnlockedLevel", 6);
-						PlayerPrefs.SetInt ("minTime_2", Mathf.FloorToInt (levelTime));
+						PlayerPrefs.SetInt ("minTime_1", Mathf.FloorToInt (levelTime));
 
 						nextSteadyTime = nextSteadyTime - levelTime;
 						if (nextSteadyTime <= 0) {
 								nextSteadyTime = 0;
 						}
-						if (PlayerPrefs.GetFloat ("Level3SteadyAimTime") < nextSteadyTime + player.GetComponent<FPSInputController> ().steadyAimTime) {
-								PlayerPrefs.SetFloat ("Level3SteadyAimTime", nextSteadyTime + player.GetComponent<FPSInputController> ().steadyAimTime);
+						if (PlayerPrefs.GetFloat ("Level2SteadyAimTime") < nextSteadyTime + player.GetComponent<FPSInputController> ().steadyAimTime) {
+								PlayerPrefs.SetFloat ("Level2SteadyAimTime", nextSteadyTime + player.GetComponent<FPSInputController> ().steadyAimTime);
 						}
 				} else if (Application.loadedLevel == 6) {
 						if (PlayerPrefs.GetString ("Music") != "OFF")

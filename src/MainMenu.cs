@@ -256,12 +256,10 @@ public class MainMenu : MonoBehaviour
 			if (PlayerPrefs.GetInt ("UnlockedLevel") != 5 && PlayerPrefs.GetInt ("UnlockedLevel") != 6 && PlayerPrefs.GetInt ("UnlockedLevel") != 7)
 				GUI.Button (new Rect (Screen.width * dialogueXPos + Screen.width * 0.55f, Screen.height * 0.225f, Screen.width * 0.3f, Screen.height * 0.1f), string.Empty, mainMenuSkin.customStyles [21]);
 			
-			// Levels 6 and 7 share one unlock value, so both become available together once
-			// UnlockedLevel is 6.
 			if (PlayerPrefs.GetInt ("UnlockedLevel") != 6 && PlayerPrefs.GetInt ("UnlockedLevel") != 7)
 				GUI.Button (new Rect (Screen.width * dialogueXPos + Screen.width * 0.55f, Screen.height * 0.375f, Screen.width * 0.3f, Screen.height * 0.1f), string.Empty, mainMenuSkin.customStyles [22]);
 			
-			if (PlayerPrefs.GetInt ("UnlockedLevel") != 6 && PlayerPrefs.GetInt ("UnlockedLevel") != 7)
+			if (PlayerPrefs.GetInt ("UnlockedLevel") != 7)
 				GUI.Button (new Rect (Screen.width * dialogueXPos + Screen.width * 0.55f, Screen.height * 0.525f, Screen.width * 0.3f, Screen.height * 0.1f), string.Empty, mainMenuSkin.customStyles [23]);
 			
 			
@@ -310,8 +308,7 @@ public class MainMenu : MonoBehaviour
 				}
 			}
 			
-			// Uses the same condition as the level 6 button, so both unlock together.
-			if (PlayerPrefs.GetInt ("UnlockedLevel") == 7 || PlayerPrefs.GetInt ("UnlockedLevel") == 6) {
+			if (PlayerPrefs.GetInt ("UnlockedLevel") == 7) {
 				if (GUI.Button (new Rect (Screen.width * dialogueXPos + Screen.width * 0.55f, Screen.height * 0.525f, Screen.width * 0.3f, Screen.height * 0.1f), string.Empty, mainMenuSkin.customStyles [18])) {
 					audio.PlayOneShot(selectFX);
 					load = true;
