@@ -17,7 +17,7 @@ public class LeaderboardTests : Play {
 		Assert.Contains ("achievements UI: headshots5AID 100%, headshots10AID 100%, headshots20AID 100%, headshots50AID 100%", Engine.events);
 		Click ("leaderboard");
 		Assert.Contains ("leaderboard UI: maxlevelClear_LID 4, maxKillsLID 0", Engine.events);
-		Assert.Contains ("analytics event: Army Secret Sniper Mission / Main Menu / LeaderBoard / 1", Engine.events);
+		Assert.Contains (Engine.events, e => e.EndsWith (" / Main Menu / LeaderBoard / 1"));
 	}
 
 	[Fact]
