@@ -44,10 +44,7 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T> () where T : Component {
-			foreach (Component component in components)
-				if (component is T found)
-					return found;
-			return null;
+			return components.Find (c => c is T) as T;
 		}
 
 		public T[] GetComponents<T> () where T : Component {
@@ -250,8 +247,8 @@ namespace UnityEngine {
 		}
 	}
 
-	// Kept in PlayerPrefs.txt in the working directory, a "key<TAB>value" line each; a value is
-	// an int, float or string as it was written.
+	// Kept in PlayerPrefs.txt in the working directory, a "key<TAB>int|float|string<TAB>value" line
+	// each.
 	public static class PlayerPrefs {
 		const string path = "PlayerPrefs.txt";
 		static Dictionary<string, object> prefs;
@@ -273,14 +270,18 @@ namespace UnityEngine {
 		static void Write (string key, object value) {
 			saved [key] = value;
 			Save ();
-			Engine.Print ("pref " + key + " = " + System.Convert.ToString (value, System.Globalization.CultureInfo.InvariantCulture));
+			Engine.Print ("pref " + key + " = " + Text (value));
 		}
 
 		static void Save () {
 			List<string> lines = new List<string> ();
 			foreach (KeyValuePair<string, object> pref in saved)
-				lines.Add (pref.Key + "\t" + (pref.Value is int ? "int" : pref.Value is float ? "float" : "string") + "\t" + System.Convert.ToString (pref.Value, System.Globalization.CultureInfo.InvariantCulture));
+				lines.Add (pref.Key + "\t" + (pref.Value is int ? "int" : pref.Value is float ? "float" : "string") + "\t" + Text (pref.Value));
 			File.WriteAllLines (path, lines);
+		}
+
+		static string Text (object value) {
+			return System.Convert.ToString (value, System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public static void SetInt (string key, int value) { Write (key, value); }
