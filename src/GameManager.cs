@@ -128,6 +128,7 @@ public class GameManager : MonoBehaviour {
 						nextSteadyTime = 60.0f;
 				} else if (Application.loadedLevel == 4) {
 						player.GetComponent<FPSInputController> ().steadyAimTime = PlayerPrefs.GetFloat ("Level3SteadyAimTime");
+						nextSteadyTime = 90.0f;
 				} else if (Application.loadedLevel == 5) {
 						player.GetComponent<FPSInputController> ().steadyAimTime = 60.0f;
 						nextSteadyTime = 90.0f;
@@ -206,8 +207,10 @@ public class GameManager : MonoBehaviour {
 						if (PlayerPrefs.GetString ("Music") != "OFF")
 								GetComponent<AudioSource>().PlayOneShot(levelClearFX);
 
-						PlayerPrefs.SetInt ("UnlockedLevel", 3);
-						PlayerPrefs.SetInt ("minTime_1", Mathf.FloorToInt (levelTime));
+						if (PlayerPrefs.GetInt ("UnlockedLevel") < 3)
+								PlayerPrefs.SetInt ("UnlockedLevel", 3);
+						if (PlayerPrefs.GetInt ("minTime_1") == 0 || Mathf.FloorToInt (levelTime) < PlayerPrefs.GetInt ("minTime_1"))
+								PlayerPrefs.SetInt ("minTime_1", Mathf.FloorToInt (levelTime));
 
 						// Finishing faster leaves more of the pool. For example, with a pool of 90
 						// and a clear at 35 s, 90 - 35 = 55 remains; adding the starting 60 gives
@@ -226,8 +229,10 @@ public class GameManager : MonoBehaviour {
 						if (PlayerPrefs.GetString ("Music") != "OFF")
 								GetComponent<AudioSource>().PlayOneShot(levelClearFX);
 
-						PlayerPrefs.SetInt ("UnlockedLevel", 4);
-						PlayerPrefs.SetInt ("minTime_2", Mathf.FloorToInt (levelTime));
+						if (PlayerPrefs.GetInt ("UnlockedLevel") < 4)
+								PlayerPrefs.SetInt ("UnlockedLevel", 4);
+						if (PlayerPrefs.GetInt ("minTime_2") == 0 || Mathf.FloorToInt (levelTime) < PlayerPrefs.GetInt ("minTime_2"))
+								PlayerPrefs.SetInt ("minTime_2", Mathf.FloorToInt (levelTime));
 
 						nextSteadyTime = nextSteadyTime - levelTime;
 						if (nextSteadyTime <= 0) {
@@ -241,8 +246,10 @@ public class GameManager : MonoBehaviour {
 						if (PlayerPrefs.GetString ("Music") != "OFF")
 								GetComponent<AudioSource>().PlayOneShot(levelClearFX);
 
-						PlayerPrefs.SetInt ("UnlockedLevel", 5);
-						PlayerPrefs.SetInt ("minTime_3", Mathf.FloorToInt (levelTime));
+						if (PlayerPrefs.GetInt ("UnlockedLevel") < 5)
+								PlayerPrefs.SetInt ("UnlockedLevel", 5);
+						if (PlayerPrefs.GetInt ("minTime_3") == 0 || Mathf.FloorToInt (levelTime) < PlayerPrefs.GetInt ("minTime_3"))
+								PlayerPrefs.SetInt ("minTime_3", Mathf.FloorToInt (levelTime));
 
 						nextSteadyTime = nextSteadyTime - levelTime;
 						if (nextSteadyTime <= 0) {
@@ -255,8 +262,10 @@ public class GameManager : MonoBehaviour {
 						if (PlayerPrefs.GetString ("Music") != "OFF")
 								GetComponent<AudioSource>().PlayOneShot(levelClearFX);
 
-						PlayerPrefs.SetInt ("UnlockedLevel", 6);
-						PlayerPrefs.SetInt ("minTime_1", Mathf.FloorToInt (levelTime));
+						if (PlayerPrefs.GetInt ("UnlockedLevel") < 6)
+								PlayerPrefs.SetInt ("UnlockedLevel", 6);
+						if (PlayerPrefs.GetInt ("minTime_4") == 0 || Mathf.FloorToInt (levelTime) < PlayerPrefs.GetInt ("minTime_4"))
+								PlayerPrefs.SetInt ("minTime_4", Mathf.FloorToInt (levelTime));
 
 						nextSteadyTime = nextSteadyTime - levelTime;
 						if (nextSteadyTime <= 0) {
@@ -269,8 +278,10 @@ public class GameManager : MonoBehaviour {
 						if (PlayerPrefs.GetString ("Music") != "OFF")
 								GetComponent<AudioSource>().PlayOneShot(levelClearFX);
 				
-						PlayerPrefs.SetInt ("UnlockedLevel", 7);
-						PlayerPrefs.SetInt ("minTime_2", Mathf.FloorToInt (levelTime));
+						if (PlayerPrefs.GetInt ("UnlockedLevel") < 7)
+								PlayerPrefs.SetInt ("UnlockedLevel", 7);
+						if (PlayerPrefs.GetInt ("minTime_5") == 0 || Mathf.FloorToInt (levelTime) < PlayerPrefs.GetInt ("minTime_5"))
+								PlayerPrefs.SetInt ("minTime_5", Mathf.FloorToInt (levelTime));
 							
 						nextSteadyTime = nextSteadyTime - levelTime;
 						if (nextSteadyTime <= 0) {
@@ -280,7 +291,8 @@ public class GameManager : MonoBehaviour {
 								PlayerPrefs.SetFloat ("Level3SteadyAimTime", nextSteadyTime + player.GetComponent<FPSInputController> ().steadyAimTime);
 							}
 				} else {
-						PlayerPrefs.SetInt ("minTime_3", Mathf.FloorToInt (levelTime));
+						if (PlayerPrefs.GetInt ("minTime_6") == 0 || Mathf.FloorToInt (levelTime) < PlayerPrefs.GetInt ("minTime_6"))
+								PlayerPrefs.SetInt ("minTime_6", Mathf.FloorToInt (levelTime));
 				}
 
 		player.GetComponent<FPSInputController>().blockInput = true;
@@ -377,7 +389,7 @@ public class GameManager : MonoBehaviour {
 				if (Application.loadedLevel == 2 && levelClear) {
 						GUI.Label (new Rect (Screen.width * 0.15f, Screen.height * 0.2f, Screen.width * 0.1f, Screen.height * 0.1f), "TARGET TIME", gamePlaySkin.customStyles [10]);
 						// The target shown matches the pool size set in Start for that scene: 90
-						// for scenes 2 and 5, and 60 for scenes 3 and 6.
+						// for scenes 2, 4 and 5, and 60 for scenes 3 and 6.
 						GUI.Label (new Rect (Screen.width * 0.4f, Screen.height * 0.2f, Screen.width * 0.1f, Screen.height * 0.1f), "90", gamePlaySkin.customStyles [11]);
 						GUI.Label (new Rect (Screen.width * 0.15f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.1f), "YOUR TIME", gamePlaySkin.customStyles [10]);
 						GUI.Label (new Rect (Screen.width * 0.4f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.1f), "" + Mathf.FloorToInt (levelTime), gamePlaySkin.customStyles [11]);

@@ -51,6 +51,14 @@ public class LeaderboardAchievement : MonoBehaviour
 		{
 			// Each tier is reported once: the "done" string in PlayerPrefs blocks repeat reports,
 			// even if the report callback failed.
+			bool flag1 = PlayerPrefs.GetInt("HeadShots") >= 1 && PlayerPrefs.GetString("headshot1") == string.Empty;
+			if (flag1)
+			{
+				Social.ReportProgress(this.headshots1AID, 100.0, delegate(bool success)
+				{
+				});
+				PlayerPrefs.SetString("headshot1", "done");
+			}
 			bool flag = PlayerPrefs.GetInt("HeadShots") >= 5 && PlayerPrefs.GetString("headshot5") == string.Empty;
 			if (flag)
 			{

@@ -130,7 +130,8 @@ public class Level_1_Conditions : MonoBehaviour
 
 	private void FinalCheck()
 	{
-		bool flag = !enemiesElim;
+		// A player killed during the wait has lost, even with the enemies down.
+		bool flag = !enemiesElim || player.GetComponent<PlayerManager>().playerHealth == 0;
 		if (flag)
 		{
 			GameOverDisplay();
@@ -200,6 +201,7 @@ public class Level_1_Conditions : MonoBehaviour
 			if (flag)
 			{
 				AlarmTriggered();
+				break;
 			}
 		}
 	}

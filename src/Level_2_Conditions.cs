@@ -119,7 +119,8 @@ public class Level_2_Conditions : MonoBehaviour
 
 	private void FinalCheck()
 	{
-		bool flag = !enemiesElim;
+		// A player killed during the wait has lost, even with the enemies down.
+		bool flag = !enemiesElim || player.GetComponent<PlayerManager>().playerHealth == 0;
 		if (flag)
 		{
 			GameOverDisplay();

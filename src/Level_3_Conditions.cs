@@ -151,7 +151,8 @@ public class Level_3_Conditions : MonoBehaviour
 
 	private void FinalCheck()
 	{
-		bool flag = !enemiesElim;
+		// A player killed during the wait has lost, even with the enemies down.
+		bool flag = !enemiesElim || player.GetComponent<PlayerManager>().playerHealth == 0;
 		if (flag)
 		{
 			GameOverDisplay();

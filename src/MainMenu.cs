@@ -89,6 +89,8 @@ public class MainMenu : MonoBehaviour
 			sound = true;		
 		else 
 			sound = false;
+		// With Sound off the AudioSource starts disabled, as the settings toggle leaves it.
+		audio.enabled = sound;
 		
 		if(PlayerPrefs.GetString("Music") != "OFF")
 		{

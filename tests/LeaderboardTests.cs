@@ -14,7 +14,7 @@ public class LeaderboardTests : Play {
 		Assert.Equal (1, Count ("score posted: maxlevelClear_LID 4"));
 		Assert.Equal (1, Count ("score posted: maxKillsLID 0"));
 		Click ("achievements");
-		Assert.Contains ("achievements UI: headshots5AID 100%, headshots10AID 100%, headshots20AID 100%, headshots50AID 100%", Engine.events);
+		Assert.Contains ("achievements UI: headshots1AID 100%, headshots5AID 100%, headshots10AID 100%, headshots20AID 100%, headshots50AID 100%", Engine.events);
 		Click ("leaderboard");
 		Assert.Contains ("leaderboard UI: maxlevelClear_LID 4, maxKillsLID 0", Engine.events);
 		Assert.Contains (Engine.events, e => e.EndsWith (" / Main Menu / LeaderBoard / 1"));

@@ -103,10 +103,11 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void BankedAimTimeNeverFallsOnASlowerReplay () {
+	public void ReplayNeverLowersUnlockedLevelOrBankedAimTime () {
 		Level (2);
 		Frames (500);
 		manager.LevelClear ();
+		PlayerPrefs.SetInt ("UnlockedLevel", 5);
 		Key (KeyCode.N);
 		Key (KeyCode.Y);
 		Frames (12);
@@ -114,12 +115,15 @@ public class LevelTests : Play {
 		Frames (2000);
 		manager.LevelClear ();
 		Assert.Equal (140f, PlayerPrefs.GetFloat ("Level2SteadyAimTime"), 1);
+		Assert.Equal (5, PlayerPrefs.GetInt ("UnlockedLevel"));
 	}
 
 	[Theory]
 	[InlineData (2, "minTime_1", "Level2SteadyAimTime")]
 	[InlineData (3, "minTime_2", "Level3SteadyAimTime")]
-	[InlineData (5, "minTime_1", "Level2SteadyAimTime")]
+	[InlineData (4, "minTime_3", "Level2SteadyAimTime")]
+	[InlineData (5, "minTime_4", "Level2SteadyAimTime")]
+	[InlineData (6, "minTime_5", "Level3SteadyAimTime")]
 	public void EachClearSavesItsOwnTimeAndBank (int scene, string time, string bank) {
 		Level (scene);
 		manager.LevelClear ();
@@ -133,6 +137,7 @@ public class LevelTests : Play {
 		manager.LevelClear ();
 		Frames (1);
 		Assert.True (Shown ("label: CONGRATULATIONS"));
+		Assert.Equal (1, Count ("pref minTime_6 = 0"));
 		Key (KeyCode.B);
 		Key (KeyCode.Y);
 		Assert.Equal (1, Application.loadedLevel);

@@ -71,6 +71,8 @@ public class MenuTests : Play {
 		Level (2);
 		Assert.False (Find<AudioListener> ("Player").enabled);
 		Assert.DoesNotContain ("music: levelFX", Engine.events);
+		Scenes.Start ();
+		Assert.False (Find<AudioSource> ("MainMenu").enabled);
 	}
 
 	[Fact]
