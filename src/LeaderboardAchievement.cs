@@ -31,8 +31,7 @@ public class LeaderboardAchievement : MonoBehaviour
 		mainScreen = true;
 		// Authentication is tried only on the first launch ever; later sign-ins happen only when
 		// the player taps one of the buttons.
-		bool flag = PlayerPrefs.GetInt("OnceOnly") == 0;
-		if (flag)
+		if (PlayerPrefs.GetInt("OnceOnly") == 0)
 		{
 			Social.localUser.Authenticate(delegate(bool success)
 			{
@@ -46,45 +45,39 @@ public class LeaderboardAchievement : MonoBehaviour
 	private void OnGUI()
 	{
 		GUI.depth = -2;
-		bool authenticated = Social.localUser.authenticated;
-		if (authenticated)
+		if (Social.localUser.authenticated)
 		{
 			// Each tier is reported once: the "done" string in PlayerPrefs blocks repeat reports,
 			// even if the report callback failed.
-			bool flag1 = PlayerPrefs.GetInt("HeadShots") >= 1 && PlayerPrefs.GetString("headshot1") == string.Empty;
-			if (flag1)
+			if (PlayerPrefs.GetInt("HeadShots") >= 1 && PlayerPrefs.GetString("headshot1") == string.Empty)
 			{
 				Social.ReportProgress(this.headshots1AID, 100.0, delegate(bool success)
 				{
 				});
 				PlayerPrefs.SetString("headshot1", "done");
 			}
-			bool flag = PlayerPrefs.GetInt("HeadShots") >= 5 && PlayerPrefs.GetString("headshot5") == string.Empty;
-			if (flag)
+			if (PlayerPrefs.GetInt("HeadShots") >= 5 && PlayerPrefs.GetString("headshot5") == string.Empty)
 			{
 				Social.ReportProgress(this.headshots5AID, 100.0, delegate(bool success)
 				{
 				});
 				PlayerPrefs.SetString("headshot5", "done");
 			}
-			bool flag2 = PlayerPrefs.GetInt("HeadShots") >= 10 && PlayerPrefs.GetString("headshot10") == string.Empty;
-			if (flag2)
+			if (PlayerPrefs.GetInt("HeadShots") >= 10 && PlayerPrefs.GetString("headshot10") == string.Empty)
 			{
 				Social.ReportProgress(this.headshots10AID, 100.0, delegate(bool success)
 				{
 				});
 				PlayerPrefs.SetString("headshot10", "done");
 			}
-			bool flag3 = PlayerPrefs.GetInt("HeadShots") >= 20 && PlayerPrefs.GetString("headshot20") == string.Empty;
-			if (flag3)
+			if (PlayerPrefs.GetInt("HeadShots") >= 20 && PlayerPrefs.GetString("headshot20") == string.Empty)
 			{
 				Social.ReportProgress(this.headshots20AID, 100.0, delegate(bool success)
 				{
 				});
 				PlayerPrefs.SetString("headshot20", "done");
 			}
-			bool flag4 = PlayerPrefs.GetInt("HeadShots") >= 50 && PlayerPrefs.GetString("headshot50") == string.Empty;
-			if (flag4)
+			if (PlayerPrefs.GetInt("HeadShots") >= 50 && PlayerPrefs.GetString("headshot50") == string.Empty)
 			{
 				Social.ReportProgress(this.headshots50AID, 100.0, delegate(bool success)
 				{
@@ -94,17 +87,14 @@ public class LeaderboardAchievement : MonoBehaviour
 		}
 		// The button is drawn before the authentication check, so an unauthenticated tap starts
 		// sign-in instead of opening the screen.
-		bool flag5 = this.mainScreen && GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.05f, (float)Screen.width * 0.05f, (float)Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[1]);
-		if (flag5)
+		if (this.mainScreen && GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.05f, (float)Screen.width * 0.05f, (float)Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[1]))
 		{
 			print("acheivement");
-			bool flag6 = GoogleAnalyticsV3.instance != null;
-			if (flag6)
+			if (GoogleAnalyticsV3.instance != null)
 			{
 				GoogleAnalyticsV3.instance.LogEvent("Army Secret Sniper Mission", "Main Menu", "Acheivement", 1L);
 			}
-			bool flag7 = !Social.localUser.authenticated;
-			if (flag7)
+			if (!Social.localUser.authenticated)
 			{
 				Social.localUser.Authenticate(delegate(bool success)
 				{
@@ -117,8 +107,7 @@ public class LeaderboardAchievement : MonoBehaviour
 		}
 		// Scores wait until the user is authenticated, so a sign-in later in the same session
 		// still posts them once.
-		bool flag8 = PlayerPrefs.GetInt("PostScore") == 1 && Social.localUser.authenticated;
-		if (flag8)
+		if (PlayerPrefs.GetInt("PostScore") == 1 && Social.localUser.authenticated)
 		{
 			PlayerPrefs.SetInt("PostScore", 0);
 			Social.ReportScore(PlayerPrefs.GetInt("Max_LevelClear"), this.maxlevelClear_LID, delegate(bool success)
@@ -128,17 +117,14 @@ public class LeaderboardAchievement : MonoBehaviour
 			{
 			});
 		}
-		bool flag9 = this.mainScreen && GUI.Button(new Rect((float)Screen.width * 0.1725f, (float)Screen.height * 0.05f, (float)Screen.width * 0.05f, (float)Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[2]);
-		if (flag9)
+		if (this.mainScreen && GUI.Button(new Rect((float)Screen.width * 0.1725f, (float)Screen.height * 0.05f, (float)Screen.width * 0.05f, (float)Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[2]))
 		{
 			print("leaderboard");
-			bool flag10 = GoogleAnalyticsV3.instance != null;
-			if (flag10)
+			if (GoogleAnalyticsV3.instance != null)
 			{
 				GoogleAnalyticsV3.instance.LogEvent("Army Secret Sniper Mission", "Main Menu", "LeaderBoard", 1L);
 			}
-			bool flag11 = !Social.localUser.authenticated;
-			if (flag11)
+			if (!Social.localUser.authenticated)
 			{
 				Social.localUser.Authenticate(delegate(bool success)
 				{

@@ -91,14 +91,12 @@ public class LevelInfo : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = !xPosReached && showInfo;
-		if (flag)
+		if (!xPosReached && showInfo)
 		{
 			// Easing toward -0.2 rather than 0 lets xPos actually cross 0 and end the slide; each
 			// frame covers 10% of the remaining distance.
 			xPos = Mathf.Lerp(xPos, -0.2f, 0.099999994f);
-			bool flag2 = xPos <= 0f;
-			if (flag2)
+			if (xPos <= 0f)
 			{
 				xPosReached = true;
 			}
@@ -110,22 +108,19 @@ public class LevelInfo : MonoBehaviour
 		GUI.skin = gamePlaySkin;
 		GUI.depth = -1;
 		GUI.color = transparentColor;
-		bool flag = showInfo;
-		if (flag)
+		if (showInfo)
 		{
 			// The box's left edge sits at -Screen.width * xPos, so it moves rightward from half
 			// off screen to the left edge as xPos falls.
 			GUI.DrawTexture(new Rect(-Screen.width * xPos, Screen.height * 0.35f, Screen.width * 0.5f, Screen.height * boxSize), levelInfoBox);
 		}
-		bool flag2 = showInfo && xPosReached;
-		if (flag2)
+		if (showInfo && xPosReached)
 		{
 			GUI.Label(new Rect((float)Screen.width * 0.215f, (float)Screen.height * headingYPos, (float)Screen.width * 0.1f, (float)Screen.height * 0.1f), "LEVEL INFO", gamePlaySkin.customStyles[7]);
 			GUI.Label(new Rect((float)Screen.width * 0.01f, (float)Screen.height * contentYPos, (float)Screen.width * 0.48f, (float)Screen.height * 0.2f), infoContent, gamePlaySkin.customStyles[9]);
 			// Key input only counts once the slide is done, so an early press cannot skip the
 			// text.
-			bool anyKey = Input.anyKey;
-			if (anyKey)
+			if (Input.anyKey)
 			{
 				showInfo = false;
 				Time.timeScale = 1f;

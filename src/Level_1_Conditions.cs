@@ -62,30 +62,25 @@ public class Level_1_Conditions : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = deadTexDisplay || gameOverTexDisplay;
-		if (flag)
+		if (deadTexDisplay || gameOverTexDisplay)
 		{
 			deadTexSize = Mathf.Lerp(deadTexSize, 0.2f, 0.005f);
 		}
-		bool flag2 = !enemiesElim;
-		if (flag2)
+		if (!enemiesElim)
 		{
 			CheckEnemy();
 		}
-		bool flag3 = !alarmTriggered;
-		if (flag3)
+		if (!alarmTriggered)
 		{
 			CheckForAlarm();
 		}
 		// With both guns empty the level waits 15 s before deciding, so shots already fired can
 		// still finish the enemies.
-		bool flag4 = player.GetComponent<PlayerManager>().m24_Gun_Empty && player.GetComponent<PlayerManager>().m24_Semi_Empty && !gameOver;
-		if (flag4)
+		if (player.GetComponent<PlayerManager>().m24_Gun_Empty && player.GetComponent<PlayerManager>().m24_Semi_Empty && !gameOver)
 		{
 			GameOverWithDelay();
 		}
-		bool flag5 = player.GetComponent<PlayerManager>().playerHealth == 0 && !gameOver;
-		if (flag5)
+		if (player.GetComponent<PlayerManager>().playerHealth == 0 && !gameOver)
 		{
 			Dead();
 		}
@@ -131,8 +126,7 @@ public class Level_1_Conditions : MonoBehaviour
 	private void FinalCheck()
 	{
 		// A player killed during the wait has lost, even with the enemies down.
-		bool flag = !enemiesElim || player.GetComponent<PlayerManager>().playerHealth == 0;
-		if (flag)
+		if (!enemiesElim || player.GetComponent<PlayerManager>().playerHealth == 0)
 		{
 			GameOverDisplay();
 		}
@@ -151,8 +145,7 @@ public class Level_1_Conditions : MonoBehaviour
 
 	private void LevelClear()
 	{
-		bool flag = !gameOver;
-		if (flag)
+		if (!gameOver)
 		{
 			base.gameObject.GetComponent<GameManager>().LevelClear();
 			gameOver = true;
@@ -164,16 +157,14 @@ public class Level_1_Conditions : MonoBehaviour
 		int num = 0;
 		for (int i = 0; i < enemy.Length; i++)
 		{
-			bool flag = enemy[i];
-			if (flag)
+			if (enemy[i])
 			{
 				num++;
 			}
 		}
 		// The level counts as cleared once three or fewer tagged enemies still exist, so not every
 		// enemy has to die.
-		bool flag2 = num <= 3;
-		if (flag2)
+		if (num <= 3)
 		{
 			enemiesElim = true;
 			LevelClear();
@@ -197,8 +188,7 @@ public class Level_1_Conditions : MonoBehaviour
 		for (int i = 0; i < alarmTriggeringEnemies.Length; i++)
 		{
 			// An alarm enemy counts as triggered once its run behaviour is enabled.
-			bool flag = alarmTriggeringEnemies[i] && alarmTriggeringEnemies[i].enabled;
-			if (flag)
+			if (alarmTriggeringEnemies[i] && alarmTriggeringEnemies[i].enabled)
 			{
 				AlarmTriggered();
 				break;
@@ -208,8 +198,7 @@ public class Level_1_Conditions : MonoBehaviour
 
 	private void OnGUI()
 	{
-		bool flag = deadTexDisplay && deadTex != null;
-		if (flag)
+		if (deadTexDisplay && deadTex != null)
 		{
 			GUI.color = transparentColor;
 			// The overlay grows by deadTexSize on each side; at 0.2 on a 1000 px width it spans
@@ -218,8 +207,7 @@ public class Level_1_Conditions : MonoBehaviour
 		}
 		else
 		{
-			bool flag2 = gameOverTexDisplay && gameOverTex != null;
-			if (flag2)
+			if (gameOverTexDisplay && gameOverTex != null)
 			{
 				GUI.color = transparentColor;
 				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), gameOverTex);

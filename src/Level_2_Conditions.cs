@@ -63,23 +63,19 @@ public class Level_2_Conditions : MonoBehaviour
 
 	private void Update()
 	{
-		bool flag = deadTexDisplay || gameOverTexDisplay;
-		if (flag)
+		if (deadTexDisplay || gameOverTexDisplay)
 		{
 			deadTexSize = Mathf.Lerp(deadTexSize, 0.2f, 0.005f);
 		}
-		bool flag2 = !enemiesElim;
-		if (flag2)
+		if (!enemiesElim)
 		{
 			CheckEnemy();
 		}
-		bool flag3 = player.GetComponent<PlayerManager>().m24_Gun_Empty && player.GetComponent<PlayerManager>().m24_Semi_Empty && !gameOver;
-		if (flag3)
+		if (player.GetComponent<PlayerManager>().m24_Gun_Empty && player.GetComponent<PlayerManager>().m24_Semi_Empty && !gameOver)
 		{
 			GameOverWithDelay();
 		}
-		bool flag4 = player.GetComponent<PlayerManager>().playerHealth == 0 && !gameOver;
-		if (flag4)
+		if (player.GetComponent<PlayerManager>().playerHealth == 0 && !gameOver)
 		{
 			Dead();
 		}
@@ -120,8 +116,7 @@ public class Level_2_Conditions : MonoBehaviour
 	private void FinalCheck()
 	{
 		// A player killed during the wait has lost, even with the enemies down.
-		bool flag = !enemiesElim || player.GetComponent<PlayerManager>().playerHealth == 0;
-		if (flag)
+		if (!enemiesElim || player.GetComponent<PlayerManager>().playerHealth == 0)
 		{
 			GameOverDisplay();
 		}
@@ -140,8 +135,7 @@ public class Level_2_Conditions : MonoBehaviour
 
 	private void LevelClear()
 	{
-		bool flag = !gameOver;
-		if (flag)
+		if (!gameOver)
 		{
 			base.gameObject.GetComponent<GameManager>().LevelClear();
 			gameOver = true;
@@ -154,17 +148,14 @@ public class Level_2_Conditions : MonoBehaviour
 		for (int i = 0; i < enemy.Length; i++)
 		{
 			// check makes this fan-out run only once, on the first enemy found running.
-			bool flag = enemy[i] && enemy[i].GetComponentInChildren<MarineTroopHitDownToRun>().enabled && check;
-			if (flag)
+			if (enemy[i] && enemy[i].GetComponentInChildren<MarineTroopHitDownToRun>().enabled && check)
 			{
 				int num2 = 0;
 				for (int j = 0; j < enemy.Length; j++)
 				{
-					bool flag2 = i != j;
-					if (flag2)
+					if (i != j)
 					{
-						bool flag3 = enemy[j] && !enemy[j].GetComponent<EnemyManager>().dead;
-						if (flag3)
+						if (enemy[j] && !enemy[j].GetComponent<EnemyManager>().dead)
 						{
 							// index holds queued enemies in order; each ActivateEnemy call takes
 							// the first slot that is not -1 and clears it.
@@ -180,14 +171,12 @@ public class Level_2_Conditions : MonoBehaviour
 			}
 			// Only destruction counts here; an enemy marked dead but not yet destroyed still
 			// counts as present.
-			bool flag4 = enemy[i];
-			if (flag4)
+			if (enemy[i])
 			{
 				num++;
 			}
 		}
-		bool flag5 = num <= 6;
-		if (flag5)
+		if (num <= 6)
 		{
 			enemiesElim = true;
 			LevelClear();
@@ -200,16 +189,14 @@ public class Level_2_Conditions : MonoBehaviour
 		int num = 0;
 		for (i = 0; i < index.Length; i++)
 		{
-			bool flag = index[i] != -1;
-			if (flag)
+			if (index[i] != -1)
 			{
 				num = index[i];
 				break;
 			}
 		}
 		// An enemy that died before its turn is skipped, but its queue slot is still cleared.
-		bool flag2 = enemy[num] && !enemy[num].GetComponent<EnemyManager>().dead;
-		if (flag2)
+		if (enemy[num] && !enemy[num].GetComponent<EnemyManager>().dead)
 		{
 			enemy[num].GetComponentInChildren<PatrolBehavior>().enabled = false;
 			enemy[num].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
@@ -219,16 +206,14 @@ public class Level_2_Conditions : MonoBehaviour
 
 	private void OnGUI()
 	{
-		bool flag = deadTexDisplay && deadTex != null;
-		if (flag)
+		if (deadTexDisplay && deadTex != null)
 		{
 			GUI.color = transparentColor;
 			GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), deadTex);
 		}
 		else
 		{
-			bool flag2 = gameOverTexDisplay && gameOverTex != null;
-			if (flag2)
+			if (gameOverTexDisplay && gameOverTex != null)
 			{
 				GUI.color = transparentColor;
 				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), gameOverTex);

@@ -90,28 +90,23 @@ public class Level_3_Conditions : MonoBehaviour
 		levelTime = Time.time - startTime;
 		// The time limit is checked before the other rules, so on the same frame it wins over a
 		// clear or a death.
-		bool flag = levelTime >= 80f && !gameOver;
-		if (flag)
+		if (levelTime >= 80f && !gameOver)
 		{
 			GameOverDisplay();
 		}
-		bool flag2 = deadTexDisplay || gameOverTexDisplay;
-		if (flag2)
+		if (deadTexDisplay || gameOverTexDisplay)
 		{
 			deadTexSize = Mathf.Lerp(deadTexSize, 0.2f, 0.005f);
 		}
-		bool flag3 = !enemiesElim;
-		if (flag3)
+		if (!enemiesElim)
 		{
 			CheckEnemy();
 		}
-		bool flag4 = player.GetComponent<PlayerManager>().m24_Gun_Empty && player.GetComponent<PlayerManager>().m24_Semi_Empty && !gameOver;
-		if (flag4)
+		if (player.GetComponent<PlayerManager>().m24_Gun_Empty && player.GetComponent<PlayerManager>().m24_Semi_Empty && !gameOver)
 		{
 			GameOverWithDelay();
 		}
-		bool flag5 = player.GetComponent<PlayerManager>().playerHealth == 0 && !gameOver;
-		if (flag5)
+		if (player.GetComponent<PlayerManager>().playerHealth == 0 && !gameOver)
 		{
 			Dead();
 		}
@@ -152,8 +147,7 @@ public class Level_3_Conditions : MonoBehaviour
 	private void FinalCheck()
 	{
 		// A player killed during the wait has lost, even with the enemies down.
-		bool flag = !enemiesElim || player.GetComponent<PlayerManager>().playerHealth == 0;
-		if (flag)
+		if (!enemiesElim || player.GetComponent<PlayerManager>().playerHealth == 0)
 		{
 			GameOverDisplay();
 		}
@@ -172,8 +166,7 @@ public class Level_3_Conditions : MonoBehaviour
 
 	private void LevelClear()
 	{
-		bool flag = !gameOver;
-		if (flag)
+		if (!gameOver)
 		{
 			base.gameObject.GetComponent<GameManager>().LevelClear();
 			gameOver = true;
@@ -190,17 +183,14 @@ public class Level_3_Conditions : MonoBehaviour
 		int num = 0;
 		for (int i = 0; i < enemy.Length; i++)
 		{
-			bool flag = enemy[i] && enemy[i].GetComponentInChildren<MarineTroopHitDownToRun>().enabled && check;
-			if (flag)
+			if (enemy[i] && enemy[i].GetComponentInChildren<MarineTroopHitDownToRun>().enabled && check)
 			{
 				int num2 = 0;
 				for (int j = 0; j < enemy.Length; j++)
 				{
-					bool flag2 = i != j;
-					if (flag2)
+					if (i != j)
 					{
-						bool flag3 = enemy[j] && !enemy[j].GetComponent<EnemyManager>().dead;
-						if (flag3)
+						if (enemy[j] && !enemy[j].GetComponent<EnemyManager>().dead)
 						{
 							index[num2] = j;
 							// Same fan-out as level 2: enemy j starts running 5 + 3j seconds after
@@ -214,15 +204,13 @@ public class Level_3_Conditions : MonoBehaviour
 			}
 			// Unlike level 2, enemies flagged dead but not yet destroyed are excluded, so the
 			// clear can happen sooner.
-			bool flag4 = enemy[i] && !enemy[i].GetComponent<EnemyManager>().dead;
-			if (flag4)
+			if (enemy[i] && !enemy[i].GetComponent<EnemyManager>().dead)
 			{
 				num++;
 			}
 		}
 		// Clears when five or fewer living enemies remain.
-		bool flag5 = num <= 5;
-		if (flag5)
+		if (num <= 5)
 		{
 			enemiesElim = true;
 			LevelClear();
@@ -235,15 +223,13 @@ public class Level_3_Conditions : MonoBehaviour
 		int num = 0;
 		for (i = 0; i < index.Length; i++)
 		{
-			bool flag = index[i] != -1;
-			if (flag)
+			if (index[i] != -1)
 			{
 				num = index[i];
 				break;
 			}
 		}
-		bool flag2 = enemy[num] && !enemy[num].GetComponent<EnemyManager>().dead;
-		if (flag2)
+		if (enemy[num] && !enemy[num].GetComponent<EnemyManager>().dead)
 		{
 			enemy[num].GetComponentInChildren<PatrolBehavior>().enabled = false;
 			enemy[num].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
@@ -255,23 +241,20 @@ public class Level_3_Conditions : MonoBehaviour
 	{
 		// The clock stays visible through 80 s; levelClear is never set here, so only the time
 		// limit hides it.
-		bool flag = levelTime <= 80f && !levelClear;
-		if (flag)
+		if (levelTime <= 80f && !levelClear)
 		{
 			GUI.color = transparentColor;
 			// Shows whole seconds elapsed, e.g. 79.6 shows as 79.
 			GUI.Label(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.008f, (float)Screen.width * 0.1f, (float)Screen.height * 0.1f), string.Empty + Mathf.FloorToInt(levelTime));
 		}
-		bool flag2 = deadTexDisplay && deadTex != null;
-		if (flag2)
+		if (deadTexDisplay && deadTex != null)
 		{
 			GUI.color = transparentColor;
 			GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), deadTex);
 		}
 		else
 		{
-			bool flag3 = gameOverTexDisplay && gameOverTex != null;
-			if (flag3)
+			if (gameOverTexDisplay && gameOverTex != null)
 			{
 				GUI.color = transparentColor;
 				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), gameOverTex);
