@@ -87,7 +87,7 @@ public class LeaderboardAchievement : MonoBehaviour
 		}
 		// The button is drawn before the authentication check, so an unauthenticated tap starts
 		// sign-in instead of opening the screen.
-		if (this.mainScreen && GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.05f, (float)Screen.width * 0.05f, (float)Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[1]))
+		if (this.mainScreen && GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.05f, Screen.width * 0.05f, Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[1]))
 		{
 			print("acheivement");
 			if (GoogleAnalyticsV3.instance != null)
@@ -117,7 +117,7 @@ public class LeaderboardAchievement : MonoBehaviour
 			{
 			});
 		}
-		if (this.mainScreen && GUI.Button(new Rect((float)Screen.width * 0.1725f, (float)Screen.height * 0.05f, (float)Screen.width * 0.05f, (float)Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[2]))
+		if (this.mainScreen && GUI.Button(new Rect(Screen.width * 0.1725f, Screen.height * 0.05f, Screen.width * 0.05f, Screen.height * 0.07f), string.Empty, this.leaderguiSkin.customStyles[2]))
 		{
 			print("leaderboard");
 			if (GoogleAnalyticsV3.instance != null)

@@ -116,8 +116,8 @@ public class LevelInfo : MonoBehaviour
 		}
 		if (showInfo && xPosReached)
 		{
-			GUI.Label(new Rect((float)Screen.width * 0.215f, (float)Screen.height * headingYPos, (float)Screen.width * 0.1f, (float)Screen.height * 0.1f), "LEVEL INFO", gamePlaySkin.customStyles[7]);
-			GUI.Label(new Rect((float)Screen.width * 0.01f, (float)Screen.height * contentYPos, (float)Screen.width * 0.48f, (float)Screen.height * 0.2f), infoContent, gamePlaySkin.customStyles[9]);
+			GUI.Label(new Rect(Screen.width * 0.215f, Screen.height * headingYPos, Screen.width * 0.1f, Screen.height * 0.1f), "LEVEL INFO", gamePlaySkin.customStyles[7]);
+			GUI.Label(new Rect(Screen.width * 0.01f, Screen.height * contentYPos, Screen.width * 0.48f, Screen.height * 0.2f), infoContent, gamePlaySkin.customStyles[9]);
 			// Key input only counts once the slide is done, so an early press cannot skip the
 			// text.
 			if (Input.anyKey)

@@ -203,14 +203,14 @@ public class Level_1_Conditions : MonoBehaviour
 			GUI.color = transparentColor;
 			// The overlay grows by deadTexSize on each side; at 0.2 on a 1000 px width it spans
 			// 1200 px and is shifted 100 px left and up.
-			GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), deadTex);
+			GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * Screen.width), -(deadTexSize * 0.5f * Screen.width), Screen.width + deadTexSize * Screen.width, Screen.height + deadTexSize * Screen.width), deadTex);
 		}
 		else
 		{
 			if (gameOverTexDisplay && gameOverTex != null)
 			{
 				GUI.color = transparentColor;
-				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), gameOverTex);
+				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * Screen.width), -(deadTexSize * 0.5f * Screen.width), Screen.width + deadTexSize * Screen.width, Screen.height + deadTexSize * Screen.width), gameOverTex);
 			}
 		}
 	}

@@ -162,7 +162,7 @@ public class Level_2_Conditions : MonoBehaviour
 							index[num2] = j;
 							// Enemy j starts at 5 + 3j seconds, e.g. j = 2 gives 11 s, so
 							// activation follows array order, not discovery order.
-							Invoke("ActivateEnemy", 5f + (float)j * 3f);
+							Invoke("ActivateEnemy", 5f + j * 3f);
 							num2++;
 						}
 					}
@@ -209,14 +209,14 @@ public class Level_2_Conditions : MonoBehaviour
 		if (deadTexDisplay && deadTex != null)
 		{
 			GUI.color = transparentColor;
-			GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), deadTex);
+			GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * Screen.width), -(deadTexSize * 0.5f * Screen.width), Screen.width + deadTexSize * Screen.width, Screen.height + deadTexSize * Screen.width), deadTex);
 		}
 		else
 		{
 			if (gameOverTexDisplay && gameOverTex != null)
 			{
 				GUI.color = transparentColor;
-				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), gameOverTex);
+				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * Screen.width), -(deadTexSize * 0.5f * Screen.width), Screen.width + deadTexSize * Screen.width, Screen.height + deadTexSize * Screen.width), gameOverTex);
 			}
 		}
 	}

@@ -195,7 +195,7 @@ public class Level_3_Conditions : MonoBehaviour
 							index[num2] = j;
 							// Same fan-out as level 2: enemy j starts running 5 + 3j seconds after
 							// the first hit.
-							Invoke("ActivateEnemy", 5f + (float)j * 3f);
+							Invoke("ActivateEnemy", 5f + j * 3f);
 							num2++;
 						}
 					}
@@ -245,19 +245,19 @@ public class Level_3_Conditions : MonoBehaviour
 		{
 			GUI.color = transparentColor;
 			// Shows whole seconds elapsed, e.g. 79.6 shows as 79.
-			GUI.Label(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.008f, (float)Screen.width * 0.1f, (float)Screen.height * 0.1f), string.Empty + Mathf.FloorToInt(levelTime));
+			GUI.Label(new Rect(Screen.width * 0.2f, Screen.height * 0.008f, Screen.width * 0.1f, Screen.height * 0.1f), string.Empty + Mathf.FloorToInt(levelTime));
 		}
 		if (deadTexDisplay && deadTex != null)
 		{
 			GUI.color = transparentColor;
-			GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), deadTex);
+			GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * Screen.width), -(deadTexSize * 0.5f * Screen.width), Screen.width + deadTexSize * Screen.width, Screen.height + deadTexSize * Screen.width), deadTex);
 		}
 		else
 		{
 			if (gameOverTexDisplay && gameOverTex != null)
 			{
 				GUI.color = transparentColor;
-				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * (float)Screen.width), -(deadTexSize * 0.5f * (float)Screen.width), (float)Screen.width + deadTexSize * (float)Screen.width, (float)Screen.height + deadTexSize * (float)Screen.width), gameOverTex);
+				GUI.DrawTexture(new Rect(-(deadTexSize * 0.5f * Screen.width), -(deadTexSize * 0.5f * Screen.width), Screen.width + deadTexSize * Screen.width, Screen.height + deadTexSize * Screen.width), gameOverTex);
 			}
 		}
 	}
