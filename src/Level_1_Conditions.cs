@@ -154,17 +154,17 @@ public class Level_1_Conditions : MonoBehaviour
 
 	private void CheckEnemy()
 	{
-		int num = 0;
+		int enemiesLeft = 0;
 		for (int i = 0; i < enemy.Length; i++)
 		{
 			if (enemy[i])
 			{
-				num++;
+				enemiesLeft++;
 			}
 		}
 		// The level counts as cleared once three or fewer tagged enemies still exist, so not every
 		// enemy has to die.
-		if (num <= 3)
+		if (enemiesLeft <= 3)
 		{
 			enemiesElim = true;
 			LevelClear();

@@ -144,13 +144,13 @@ public class Level_2_Conditions : MonoBehaviour
 
 	private void CheckEnemy()
 	{
-		int num = 0;
+		int enemiesLeft = 0;
 		for (int i = 0; i < enemy.Length; i++)
 		{
 			// check makes this fan-out run only once, on the first enemy found running.
 			if (enemy[i] && enemy[i].GetComponentInChildren<MarineTroopHitDownToRun>().enabled && check)
 			{
-				int num2 = 0;
+				int queued = 0;
 				for (int j = 0; j < enemy.Length; j++)
 				{
 					if (i != j)
@@ -159,11 +159,11 @@ public class Level_2_Conditions : MonoBehaviour
 						{
 							// index holds queued enemies in order; each ActivateEnemy call takes
 							// the first slot that is not -1 and clears it.
-							index[num2] = j;
+							index[queued] = j;
 							// Enemy j starts at 5 + 3j seconds, e.g. j = 2 gives 11 s, so
 							// activation follows array order, not discovery order.
 							Invoke("ActivateEnemy", 5f + j * 3f);
-							num2++;
+							queued++;
 						}
 					}
 				}
@@ -173,10 +173,10 @@ public class Level_2_Conditions : MonoBehaviour
 			// counts as present.
 			if (enemy[i])
 			{
-				num++;
+				enemiesLeft++;
 			}
 		}
-		if (num <= 6)
+		if (enemiesLeft <= 6)
 		{
 			enemiesElim = true;
 			LevelClear();
@@ -186,20 +186,20 @@ public class Level_2_Conditions : MonoBehaviour
 	private void ActivateEnemy()
 	{
 		int i = 0;
-		int num = 0;
+		int next = 0;
 		for (i = 0; i < index.Length; i++)
 		{
 			if (index[i] != -1)
 			{
-				num = index[i];
+				next = index[i];
 				break;
 			}
 		}
 		// An enemy that died before its turn is skipped, but its queue slot is still cleared.
-		if (enemy[num] && !enemy[num].GetComponent<EnemyManager>().dead)
+		if (enemy[next] && !enemy[next].GetComponent<EnemyManager>().dead)
 		{
-			enemy[num].GetComponentInChildren<PatrolBehavior>().enabled = false;
-			enemy[num].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
+			enemy[next].GetComponentInChildren<PatrolBehavior>().enabled = false;
+			enemy[next].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
 		}
 		index[i] = -1;
 	}

@@ -180,23 +180,23 @@ public class Level_3_Conditions : MonoBehaviour
 
 	private void CheckEnemy()
 	{
-		int num = 0;
+		int enemiesLeft = 0;
 		for (int i = 0; i < enemy.Length; i++)
 		{
 			if (enemy[i] && enemy[i].GetComponentInChildren<MarineTroopHitDownToRun>().enabled && check)
 			{
-				int num2 = 0;
+				int queued = 0;
 				for (int j = 0; j < enemy.Length; j++)
 				{
 					if (i != j)
 					{
 						if (enemy[j] && !enemy[j].GetComponent<EnemyManager>().dead)
 						{
-							index[num2] = j;
+							index[queued] = j;
 							// Same fan-out as level 2: enemy j starts running 5 + 3j seconds after
 							// the first hit.
 							Invoke("ActivateEnemy", 5f + j * 3f);
-							num2++;
+							queued++;
 						}
 					}
 				}
@@ -206,11 +206,11 @@ public class Level_3_Conditions : MonoBehaviour
 			// clear can happen sooner.
 			if (enemy[i] && !enemy[i].GetComponent<EnemyManager>().dead)
 			{
-				num++;
+				enemiesLeft++;
 			}
 		}
 		// Clears when five or fewer living enemies remain.
-		if (num <= 5)
+		if (enemiesLeft <= 5)
 		{
 			enemiesElim = true;
 			LevelClear();
@@ -220,19 +220,19 @@ public class Level_3_Conditions : MonoBehaviour
 	private void ActivateEnemy()
 	{
 		int i = 0;
-		int num = 0;
+		int next = 0;
 		for (i = 0; i < index.Length; i++)
 		{
 			if (index[i] != -1)
 			{
-				num = index[i];
+				next = index[i];
 				break;
 			}
 		}
-		if (enemy[num] && !enemy[num].GetComponent<EnemyManager>().dead)
+		if (enemy[next] && !enemy[next].GetComponent<EnemyManager>().dead)
 		{
-			enemy[num].GetComponentInChildren<PatrolBehavior>().enabled = false;
-			enemy[num].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
+			enemy[next].GetComponentInChildren<PatrolBehavior>().enabled = false;
+			enemy[next].GetComponentInChildren<MarineTroopHitDownToRun>().enabled = true;
 		}
 		index[i] = -1;
 	}
